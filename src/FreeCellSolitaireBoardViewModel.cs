@@ -33,14 +33,21 @@ namespace MatchThree
             return this.Cards.Where(x => x.Active).ToList();
         }
         
-        public System.Collections.Generic.List<SolitaireCardViewModel> GetSlots(SolitairePlace place)
+        /// <summary>
+        /// GetSlots(place)[i] is GetSlotVM(place, i); every cascade must hold as many slots.
+        /// </summary>
+        public System.Collections.Generic.List<SolitaireSlotViewModel> GetSlots(SolitairePlace place)
         {
-            return null;
+            var count = place == SolitairePlace.FreeCell ? this.FreeCells.Count : place == SolitairePlace.Foundation ? this.Foundations.Count : place == SolitairePlace.Cascade ? this.Cascades.Sum(x => x.Slots.Count) : 0;
+            return Enumerable.Range(0, count).Select(x => this.GetSlotVM(place, x)).ToList();
         }
         
-        public System.Collections.Generic.List<SolitaireCardViewModel> GetSlots()
+        /// <summary>
+        /// The free cells, then the foundations, then the cascade slots.
+        /// </summary>
+        public System.Collections.Generic.List<SolitaireSlotViewModel> GetSlots()
         {
-            return null;
+            return this.GetSlots(SolitairePlace.FreeCell).Concat(this.GetSlots(SolitairePlace.Foundation)).Concat(this.GetSlots(SolitairePlace.Cascade)).ToList();
         }
         
         /// <summary>
