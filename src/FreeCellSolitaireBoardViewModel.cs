@@ -60,7 +60,7 @@ namespace MatchThree
             var results = new System.Collections.Generic.List<SolitaireHintInput>();
             var board = (this.LevelDescriptor as FreeCellSolitaireLevel).GetBoardAtMoves(this.Moves.ToList());
             FreeCellSolitaireHints hints = new FreeCellSolitaireHints(board, 3);
-            hints.CascadeToCasecadeMoves.ForEach(delegate(SolitaireMove move)
+            hints.CascadeToCascadeMoves.ForEach(delegate(SolitaireMove move)
             {
                 SolitaireHintInput input = new SolitaireHintInput();
                 // Positions are the world positions of the source and target slot views.

@@ -11,7 +11,7 @@ namespace MatchThree
     public class FreeCellSolitaireHints
     {
 
-        public List<SolitaireMove> CascadeToCasecadeMoves = new List<SolitaireMove>();
+        public List<SolitaireMove> CascadeToCascadeMoves = new List<SolitaireMove>();
 
         public List<SolitaireMove> FreeCellToCascadeMoves = new List<SolitaireMove>();
 
@@ -26,7 +26,7 @@ namespace MatchThree
             {
                 var cascade = c < columns ? board.Cascades[c] : board.FreeCells[c - columns];
                 var place = c < columns ? SolitairePlace.Cascade : SolitairePlace.FreeCell;
-                var moves = c < columns ? this.CascadeToCasecadeMoves : this.FreeCellToCascadeMoves;
+                var moves = c < columns ? this.CascadeToCascadeMoves : this.FreeCellToCascadeMoves;
                 // The run at the foot of the cascade: each card lies on the one above it.
                 var start = cascade.Count - 1;
                 while (start > 0 && cascade[start].CanGoOn(cascade[start - 1]))
@@ -52,7 +52,7 @@ namespace MatchThree
                     this.ToFoundationMoves.Add(new SolitaireMove(place, place == SolitairePlace.FreeCell ? c - columns : (cascade.Count - 1) * columns + c, SolitairePlace.Foundation, last.Suit));
                 }
             }
-            this.CascadeToCasecadeMoves = this.CascadeToCasecadeMoves.Take(maxHints).ToList();
+            this.CascadeToCascadeMoves = this.CascadeToCascadeMoves.Take(maxHints).ToList();
             this.FreeCellToCascadeMoves = this.FreeCellToCascadeMoves.Take(maxHints).ToList();
             this.ToFoundationMoves = this.ToFoundationMoves.Take(maxHints).ToList();
         }

@@ -36,7 +36,7 @@ namespace MatchThree
             var results = new List<SolitaireHintInput>();
             var board = (this.LevelDescriptor as KlondikeSolitaireLevel).GetBoardAtMoves(this.Moves.ToList());
             KlondikeSolitaireHints hints = new KlondikeSolitaireHints(board, 3);
-            hints.CascadeToCasecadeMoves.ForEach(delegate(SolitaireMove move)
+            hints.CascadeToCascadeMoves.ForEach(delegate(SolitaireMove move)
             {
                 SolitaireHintInput input = new SolitaireHintInput();
                 input.FromPosition = this.GetSlotVM(move.FromPlace, move.FromIndex).View.transform.position;

@@ -11,7 +11,7 @@ namespace MatchThree
     public class KlondikeSolitaireHints
     {
 
-        public List<SolitaireMove> CascadeToCasecadeMoves = new List<SolitaireMove>();
+        public List<SolitaireMove> CascadeToCascadeMoves = new List<SolitaireMove>();
 
         public List<SolitaireMove> DrawToCascadeMoves = new List<SolitaireMove>();
 
@@ -25,7 +25,7 @@ namespace MatchThree
             {
                 var cascade = c < columns ? board.Cascades[c] : board.Draw;
                 var place = c < columns ? SolitairePlace.Cascade : SolitairePlace.Draw;
-                var moves = c < columns ? this.CascadeToCasecadeMoves : this.DrawToCascadeMoves;
+                var moves = c < columns ? this.CascadeToCascadeMoves : this.DrawToCascadeMoves;
                 for (var r = c < columns ? board.FaceDown[c] : cascade.Count - 1; r >= 0 && r < cascade.Count; r++)
                 {
                     for (var t = 0; t < columns; t++)
@@ -45,7 +45,7 @@ namespace MatchThree
                     this.ToFoundationMoves.Add(new SolitaireMove(place, place == SolitairePlace.Draw ? cascade.Count - 1 : (cascade.Count - 1) * columns + c, SolitairePlace.Foundation, last.Suit));
                 }
             }
-            this.CascadeToCasecadeMoves = this.CascadeToCasecadeMoves.Take(maxHints).ToList();
+            this.CascadeToCascadeMoves = this.CascadeToCascadeMoves.Take(maxHints).ToList();
             this.DrawToCascadeMoves = this.DrawToCascadeMoves.Take(maxHints).ToList();
             this.ToFoundationMoves = this.ToFoundationMoves.Take(maxHints).ToList();
         }

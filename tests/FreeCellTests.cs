@@ -48,10 +48,10 @@ namespace MatchThree.Tests
             Cards.Fill(board.Foundations, "", "", "", "AS");
             Cards.Fill(board.FreeCells, "2H");
             var hints = new FreeCellSolitaireHints(board, 3);
-            Assert.Equal("Cascade1-Cascade8 Cascade2-Cascade11 Cascade6-Cascade12", Cards.Text(hints.CascadeToCasecadeMoves));
+            Assert.Equal("Cascade1-Cascade8 Cascade2-Cascade11 Cascade6-Cascade12", Cards.Text(hints.CascadeToCascadeMoves));
             Assert.Equal("FreeCell0-Cascade13", Cards.Text(hints.FreeCellToCascadeMoves));
             Assert.Equal("Cascade4-Foundation3 Cascade6-Foundation0", Cards.Text(hints.ToFoundationMoves));
-            Assert.Equal(2, new FreeCellSolitaireHints(board, 2).CascadeToCasecadeMoves.Count);
+            Assert.Equal(2, new FreeCellSolitaireHints(board, 2).CascadeToCascadeMoves.Count);
         }
 
         [Fact]
@@ -61,7 +61,7 @@ namespace MatchThree.Tests
             Cards.Fill(board.Cascades, "9S 8H 7S 6H", "TD", "", "KH", "KH", "KH", "KH", "KH");
             Cards.Fill(board.FreeCells, "KC", "KC", "KC");
             var hints = new FreeCellSolitaireHints(board, 10);
-            Assert.Equal("Cascade0-Cascade9 Cascade16-Cascade2 Cascade24-Cascade2", Cards.Text(hints.CascadeToCasecadeMoves));
+            Assert.Equal("Cascade0-Cascade9 Cascade16-Cascade2 Cascade24-Cascade2", Cards.Text(hints.CascadeToCascadeMoves));
         }
     }
 }

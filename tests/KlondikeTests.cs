@@ -60,10 +60,10 @@ namespace MatchThree.Tests
             board.FaceDown[1] = board.FaceDown[5] = 1;
             board.Draw.AddRange(Cards.Parse("KS 2H"));
             var hints = new KlondikeSolitaireHints(board, 10);
-            Assert.Equal("Cascade8-Cascade0 Cascade2-Cascade15", Cards.Text(hints.CascadeToCasecadeMoves));
+            Assert.Equal("Cascade8-Cascade0 Cascade2-Cascade15", Cards.Text(hints.CascadeToCascadeMoves));
             Assert.Empty(hints.DrawToCascadeMoves);
             Assert.Equal("Draw1-Foundation0", Cards.Text(hints.ToFoundationMoves));
-            Assert.Single(new KlondikeSolitaireHints(board, 1).CascadeToCasecadeMoves);
+            Assert.Single(new KlondikeSolitaireHints(board, 1).CascadeToCascadeMoves);
         }
 
         [Fact]
