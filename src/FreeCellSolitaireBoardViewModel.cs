@@ -123,9 +123,9 @@ namespace MatchThree
             {
                 // Cascade indices run row by row across 8 columns. For example, index 19 gives
                 // column 19 % 8 = 3 and row floor(19 / 8) = 2.
-                var p = UnityEngine.Mathf.FloorToInt(index * 1f / 8f);
-                var c = index % 8;
-                return this.Cascades[c].Slots[p];
+                var row = UnityEngine.Mathf.FloorToInt(index * 1f / 8f);
+                var column = index % 8;
+                return this.Cascades[column].Slots[row];
             }
             return null;
         }

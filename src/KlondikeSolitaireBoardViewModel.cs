@@ -100,9 +100,9 @@ namespace MatchThree
                 // The column count comes from Cascades.Count, not a fixed 8. With 7 cascades,
                 // index 16 gives column 2 and row 2. An empty Cascades makes the modulo throw
                 // DivideByZeroException.
-                var p = Mathf.FloorToInt(index * 1f / this.Cascades.Count);
-                var c = index % this.Cascades.Count;
-                return this.Cascades[c].Slots[p];
+                var row = Mathf.FloorToInt(index * 1f / this.Cascades.Count);
+                var column = index % this.Cascades.Count;
+                return this.Cascades[column].Slots[row];
             }
             return null;
         }
