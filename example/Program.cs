@@ -18,14 +18,14 @@ namespace MatchThree.Example
             var freeCell = new FreeCellSolitaireBoardViewModel(Aggregator) { LevelDescriptor = new FreeCellSolitaireLevel() { Cards = Shuffle(random) } };
             freeCell.FreeCells.AddRange(Slots(4, 0, 0));
             freeCell.Foundations.AddRange(Slots(4, 4, 0));
-            freeCell.Cascades.AddRange(Enumerable.Range(0, 8).Select(Cascade));
+            freeCell.Cascades.AddRange(Enumerable.Range(0, FreeCellSolitaireBoard.Columns).Select(Cascade));
             Print("FreeCell", freeCell.GetCurrentBoard().Cascades, freeCell.GetHintInput());
 
             var klondike = new KlondikeSolitaireBoardViewModel(Aggregator) { LevelDescriptor = new KlondikeSolitaireLevel() { Cards = Shuffle(random) } };
             klondike.DeckSlot = Slots(1, 0, 0)[0];
             klondike.DrawSlots.AddRange(Slots(3, 1, 0));
             klondike.Foundations.AddRange(Slots(4, 4, 0));
-            klondike.Cascades.AddRange(Enumerable.Range(0, 7).Select(Cascade));
+            klondike.Cascades.AddRange(Enumerable.Range(0, KlondikeSolitaireBoard.Columns).Select(Cascade));
             // As the board's controller would, record each draw as a move from the deck.
             klondike.Klondike_DrawCard.Subscribe(command => klondike.Moves.Add(new SolitaireMove(SolitairePlace.Deck, 0, SolitairePlace.Draw, 0)));
             Print("Klondike", klondike.CurrentBoard().Cascades, klondike.GetHintInput());

@@ -123,8 +123,8 @@ namespace MatchThree
             {
                 // Cascade indices run row by row across 8 columns. For example, index 19 gives
                 // column 19 % 8 = 3 and row floor(19 / 8) = 2.
-                var row = UnityEngine.Mathf.FloorToInt(index * 1f / 8f);
-                var column = index % 8;
+                var row = UnityEngine.Mathf.FloorToInt(index * 1f / FreeCellSolitaireBoard.Columns);
+                var column = index % FreeCellSolitaireBoard.Columns;
                 return this.Cascades[column].Slots[row];
             }
             return null;
